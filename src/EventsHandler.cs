@@ -15,6 +15,7 @@ public class EventsHandler : MonoBehaviour
 		// during those calls are caught.
 		StoreEvents.OnItemPurchased += onItemPurchased;
 		LanletraPlugin.onRewardedVideoAdFailedToLoadEvent += RewardFail;
+		LanletraPlugin.onRewardedEvent += RewardComp;
 		SoomlaStore.Initialize(new MyStore());	
 		// Restoring brings back earlier purchases, so the REMOVEADS balance is rebuilt after a
 		// reinstall.
@@ -25,6 +26,7 @@ public class EventsHandler : MonoBehaviour
     {
         StoreEvents.OnItemPurchased -= onItemPurchased;
         LanletraPlugin.onRewardedVideoAdFailedToLoadEvent -= RewardFail;
+        LanletraPlugin.onRewardedEvent -= RewardComp;
     }
 
 	/// <summary>

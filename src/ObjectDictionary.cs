@@ -5,6 +5,7 @@ using UnityEngine;
 public sealed class ObjectKvp : UnityNameValuePair<string>
 {
     public string value;
+    public ObjectKvp(string key, string value) : base(key, value) { }
     public override string Value { get { return value; } set { this.value = value; } }
 }
 
