@@ -73,7 +73,7 @@ public static class Program
         }
         catch (TargetInvocationException e)
         {
-            Console.WriteLine("Exception: " + e.InnerException);
+            Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
         }
     }
 
