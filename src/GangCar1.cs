@@ -87,8 +87,7 @@ public class GangCar1 : MonoBehaviour
          if(col.gameObject.tag == "Bullet")  //Bullets
            {
                Gang_health  -= damage;
-               // Divides by 10, which must match T_health for the bar to run from full to empty.
-               GangCar_Health.fillAmount = Gang_health / 10;
+               GangCar_Health.fillAmount = Gang_health / T_health;
 			if (Gang_health <= 0f) {
 				GameObject OB1 = GameObject.Find ("Item[Button] 2(Clone)");
 				Destroy (OB1);

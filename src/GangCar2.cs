@@ -24,9 +24,8 @@ public class GangCar2 : MonoBehaviour
         if (col.gameObject.tag == "Bullet")  //Bullets
         {
             Gang_health -= damage;
-            // Divides by 10 to match T_health. Ten hits take health to exactly 0, which the <=
-            // test catches.
-            GangCar_Health.fillAmount = Gang_health / 10;
+            // Ten hits take health to exactly 0, which the <= test catches.
+            GangCar_Health.fillAmount = Gang_health / T_health;
             if (Gang_health <= 0f)
             {
 

@@ -45,8 +45,7 @@ public class thiefBike : MonoBehaviour
             {
 
                 player_health -= damage;
-                // The divisor 10 matches the starting health, so 8 health fills 0.8 of the bar.
-                HealthBar.fillAmount = player_health / 10;
+                HealthBar.fillAmount = player_health / health;
 
                 if (player_health <= 0)
                 {
@@ -75,7 +74,7 @@ public class thiefBike : MonoBehaviour
                 if (col.gameObject.tag == "Bullet")
                 {
                     player_health -= damage;
-                    HealthBar.fillAmount = player_health / 10;
+                    HealthBar.fillAmount = player_health / health;
 
                     if (player_health <= 0)
                     {
