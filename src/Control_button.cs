@@ -182,9 +182,7 @@ public class Control_button : MonoBehaviour
         As.PlayOneShot(AC);
         // Advances the stored level index before loading scene 2, so the next level setup reads
         // the following level.
-        int amt = PlayerPrefs.GetInt("level_Slt");
-        amt = amt + 1;
-        PlayerPrefs.SetInt("level_Slt", amt);
+        PlayerPrefs.SetInt("level_Slt", PlayerPrefs.GetInt("level_Slt") + 1);
         
         Maps.SetActive(true);
         SceneManager.LoadScene(2);
@@ -219,13 +217,11 @@ public class Control_button : MonoBehaviour
         // downtimer 90 and mytotaltime 150, that is 150 - 60 = 90, shown as "01:30".
         remainingtime = ts.totaltime - ts.downtimer;
         remainingtime = mytotaltime - remainingtime;
-        float minutesleftt = remainingtime / 60;
-        int minovertt = (int)minutesleftt;
+        int minovertt = (int)(remainingtime / 60);
         // Casting to int truncates: 89.7 s gives 1 minute and 29 seconds.
-        float secondsleftt = remainingtime % 60;
-        int secovertt = (int)secondsleftt;
+        int secovertt = (int)(remainingtime % 60);
         timeformat = String.Format("{0:00}:{1:00}", minovertt, secovertt);
-        Timtext.text = string.Empty + timeformat;
+        Timtext.text = timeformat;
         // Time bonus: 75 s or more adds 100, between 0 and 75 adds 50, and 0 or less adds nothing.
         if (remainingtime >= 75f)
         {
@@ -287,12 +283,10 @@ public class Control_button : MonoBehaviour
     {
         remainingtime = ts.totaltime - ts.downtimer;
         remainingtime = mytotaltime - remainingtime;
-        float minutesleftt = remainingtime / 60;
-        int minovertt = (int)minutesleftt;
-        float secondsleftt = remainingtime % 60;
-        int secovertt = (int)secondsleftt;
+        int minovertt = (int)(remainingtime / 60);
+        int secovertt = (int)(remainingtime % 60);
         timeformat = String.Format("{0:00}:{1:00}", minovertt, secovertt);
-        GOTime.text = string.Empty + timeformat;
+        GOTime.text = timeformat;
         GOScore.text = PlayerPrefs.GetInt("Score").ToString();
         GameOver.SetActive(true);
         tp.MuteBikeSounds();

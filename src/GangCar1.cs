@@ -119,8 +119,7 @@ public class GangCar1 : MonoBehaviour
 	}
     public float Cal_Distance()
     {
-        float dist = Vector3.Distance(Bike.transform.position,this.transform.position);
-        return dist;
+        return Vector3.Distance(Bike.transform.position,this.transform.position);
     }
 
     void LvlComp()

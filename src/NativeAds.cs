@@ -42,7 +42,7 @@ public class NativeAds
     }
     public static bool hasInstance()
     {
-        return _instance == null ? false : true;
+        return _instance != null;
     }
     /// <summary>
     /// Child names must match exactly, and the install button's first child must carry the Text.
@@ -132,7 +132,7 @@ public class NativeAds
         if (logoImageByteData != null && logoImageByteData.Length > 0)
         {
             // A new texture, so the logo does not overwrite the background's.
-            texture = new Texture2D(32, 32); ;
+            texture = new Texture2D(32, 32);
             texture.LoadImage(logoImageByteData);
             logoImage.texture = texture;
         }
