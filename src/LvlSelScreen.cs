@@ -14,7 +14,7 @@ public class LvlSelScreen : MonoBehaviour
     public GameObject Alistner;
 
     public float speed;
-    LanletraPlugin lanletra_plgin;
+    LanletraPlugin lanletra_plugin;
 
     /// <summary>
     /// Only 0 to 9 are stored. Any other value leaves the previous selection in place.
@@ -65,7 +65,7 @@ public class LvlSelScreen : MonoBehaviour
     }
     private void Awake()
     {
-        lanletra_plgin = GameObject.FindGameObjectWithTag("LanletraPlugin").GetComponent<LanletraPlugin>();
+        lanletra_plugin = GameObject.FindGameObjectWithTag("LanletraPlugin").GetComponent<LanletraPlugin>();
 
     }
     void Start()
@@ -103,7 +103,7 @@ public class LvlSelScreen : MonoBehaviour
         }
         // The balance stays 0 until the REMOVEADS lifetime good is bought.
         if(Soomla.Store.StoreInventory.GetItemBalance("REMOVEADS")==0)
-        lanletra_plgin.ShowAdMobInterstitial();
+        lanletra_plugin.ShowAdMobInterstitial();
     }
 
     // Update is called once per frame
