@@ -63,12 +63,12 @@ public class Control_button : MonoBehaviour
         ts = GameObject.Find("TText").GetComponent<TimerScripts>();
         PLights = GameObject.Find("Bike").GetComponent<PoliceLights>();
         Chealth = GameObject.Find("Bike").GetComponent<Collision_Health>();
-        // The revive handler is only subscribed when the REMOVEADS balance is 0. Unsubscribing in
-        // OnDestroy is harmless either way.
+        // The revive handler is subscribed whatever the REMOVEADS balance, since a video loaded
+        // before the purchase can still be offered; only loading one depends on the balance.
+        LanletraPlugin.onRewardedEvent += giveReward;
         if (StoreInventory.GetItemBalance("REMOVEADS") == 0)
         {
             reward_ads.LoadRewardedVideoAd(lanletra_plugin.AND_ADMOB_REWARD_VIDEO_AD_ID);
-            LanletraPlugin.onRewardedEvent += giveReward;
         }
     }
 
@@ -256,6 +256,7 @@ public class Control_button : MonoBehaviour
     public void home_LvlComp()
     {
         SceneManager.LoadScene(0);
+        Time.timeScale = 1f;
     }
 
     public void EnableChasebar(bool status)

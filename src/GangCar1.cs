@@ -71,6 +71,7 @@ public class GangCar1 : MonoBehaviour
 
                     tp.MuteBikeSounds();
                     Invoke("LvlComp", 3);
+                    check = false;
                 }
             }
 
@@ -84,7 +85,7 @@ public class GangCar1 : MonoBehaviour
     }
     void OnCollisionEnter(Collision col)
     {
-         if(col.gameObject.tag == "Bullet")  //Bullets
+         if(col.gameObject.tag == "Bullet" && Gang_health > 0f)  //Bullets
            {
                Gang_health  -= damage;
                GangCar_Health.fillAmount = Gang_health / T_health;

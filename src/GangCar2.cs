@@ -21,7 +21,7 @@ public class GangCar2 : MonoBehaviour
 
     void OnCollisionEnter(Collision col)
     {
-        if (col.gameObject.tag == "Bullet")  //Bullets
+        if (col.gameObject.tag == "Bullet" && Gang_health > 0f)  //Bullets
         {
             Gang_health -= damage;
             // Ten hits take health to exactly 0, which the <= test catches.

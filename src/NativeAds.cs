@@ -79,6 +79,7 @@ public class NativeAds
 
     public void ShowNativeAd()
     {
+        isShowAds = true;
         if (Application.platform == RuntimePlatform.Android)
         {
             // Skipped silently while the plugin object is not set.
@@ -93,6 +94,7 @@ public class NativeAds
 
     public void HideNativeAd()
     {
+        isShowAds = false;
         if (Application.platform == RuntimePlatform.Android)
         {
             if (LanletraPlugin.pluginObject != null)

@@ -41,7 +41,7 @@ public class thiefBike : MonoBehaviour
         // only bullets do.
         if (lvl9_Select == false)
         {
-            if (col.gameObject.tag == "Player" || col.gameObject.tag == "Bullet")
+            if ((col.gameObject.tag == "Player" || col.gameObject.tag == "Bullet") && player_health > 0)
             {
 
                 player_health -= damage;
@@ -71,7 +71,7 @@ public class thiefBike : MonoBehaviour
         {
             if(lvl9_Select == true)
             {
-                if (col.gameObject.tag == "Bullet")
+                if (col.gameObject.tag == "Bullet" && player_health > 0)
                 {
                     player_health -= damage;
                     HealthBar.fillAmount = player_health / health;

@@ -1,3 +1,4 @@
+using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
@@ -89,6 +90,7 @@ public class LevelTests : GameTest
         Assert.Equal(1000, GameObject.Find("Bike").transform.position.x);
         Do("click Game home_LvlComp", "wait 0.1");
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -202,6 +204,8 @@ public class LevelTests : GameTest
         Assert.False(Shown("ChaseBar"));
         Do("wait 3.1");
         Assert.True(Shown("LevelComplete"));
+        Do("click Game PauseButtonclick", "click Game continuee", "wait 3.1");
+        Assert.Equal(100, Pref("Score"));
     }
 
     [Fact]
@@ -220,9 +224,10 @@ public class LevelTests : GameTest
         Do(Hits("Gangster_Car 2", "Bullet(Clone)", 9));
         Do("wait 2.1");
         Assert.False(Shown("LevelComplete"));
-        Do(Hits("Gangster_Car 2", "Bullet(Clone)", 1));
+        Do(Hits("Gangster_Car 2", "Bullet(Clone)", 2));
         Do("wait 2.1");
         Assert.True(Shown("LevelComplete"));
+        Assert.Equal(100, Pref("Score"));
     }
 
     [Fact]
@@ -269,6 +274,18 @@ public class LevelTests : GameTest
         Do(Hits("Bike", "TrafficCar", 5));
         Assert.False(Shown("YouRDead"));
         Assert.True(Shown("GameOver"));
+    }
+
+    [Fact]
+    public void Revive_still_works_after_ads_are_removed_while_a_video_is_loaded()
+    {
+        Level(0);
+        StoreInventory.GiveItem("REMOVEADS", 1);
+        Level(0);
+        Do(Hits("Bike", "TrafficCar", 5));
+        Do("click Game showRewardedVideo");
+        Assert.False(Shown("YouRDead"));
+        Assert.Equal(10f, Get<Collision_Health>("Bike").player_health);
     }
 
     [Fact]

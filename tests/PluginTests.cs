@@ -34,7 +34,8 @@ public class PluginTests : GameTest
     {
         Scenes.RunOnAndroid();
         Start(3);
-        Do("click NativeAds SetCanvasObject NativeAdCanvas", "click NativeAds onPopulateAppInstallAdLoaded");
+        Do("click NativeAds SetCanvasObject NativeAdCanvas", "click NativeAds ShowNativeAd", "click NativeAds onPopulateAppInstallAdLoaded");
+        Assert.True(Shown("NativeAdCanvas"));
         NativeAds ad = NativeAds.Instance();
         Assert.Equal("Sample headline", ad.headlineText.text);
         Assert.Equal("Sample body|Install|Free|Store", string.Join("|", ad.bodyText.text, ad.actionButtonText.text, ad.priceText.text, ad.storeText.text));
@@ -44,6 +45,8 @@ public class PluginTests : GameTest
         AndroidJavaObject.Calls.Clear();
         Do("click NativeAds ShowNativeAd", "click NativeAds HideNativeAd", "click NativeAds RefreshAd", "click NativeAds ActionButtonOnClick");
         Assert.Equal(new[] { "ShowNativeAd()", "HideNativeAd()", "RefreshNativeAd()", "NativeAdsActionButtonOnClick()" }, AndroidJavaObject.Calls);
+        Do("click NativeAds onPopulateContentAdLoaded");
+        Assert.False(Shown("NativeAdCanvas"));
     }
 
     [Fact]
